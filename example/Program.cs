@@ -60,7 +60,7 @@ public static class Program {
 		}
 	}
 
-	static string TextOf(string name) {
+	public static string TextOf(string name) {
 		return ((Text)GameObject.scene.Find(g => g.name == name).GetComponent(typeof(Text))).text;
 	}
 

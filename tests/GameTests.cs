@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 // The engine's stand-in and the scripts keep static state: one test at a time, each from a fresh scene.
@@ -19,7 +18,6 @@ public class GameTests {
 
 	static GameObject Find(string name) => GameObject.scene.Find(g => g.name == name);
 	static int Count(string name) => GameObject.scene.Count(g => g.name == name);
-	static string TextOf(string name) => ((Text)Find(name).GetComponent(typeof(Text))).text;
 
 	static void Frames(int count) {
 		for (int i = 0; i < count; i++) Program.Frame();
@@ -174,13 +172,13 @@ public class GameTests {
 	[Fact]
 	public void HealthReadoutShowsTheHealth() {
 		Ship();
-		Assert.Equal("Health: 10", TextOf("Health"));
+		Assert.Equal("Health: 10", Program.TextOf("Health"));
 	}
 
 	[Fact]
 	public void ScoreReadoutShowsEightDigits() {
 		Ship();
-		Assert.Equal("Score: 00000000", TextOf("Score"));
+		Assert.Equal("Score: 00000000", Program.TextOf("Score"));
 	}
 
 	[Fact]
