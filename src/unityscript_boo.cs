@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang.Runtime;
-using Boo.Lang.Builtins;
 
 [System.Serializable]
 public class AsteroidManager : UnityEngine.MonoBehaviour {

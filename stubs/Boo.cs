@@ -15,8 +15,3 @@ namespace Boo.Lang.Runtime {
 		}
 	}
 }
-
-// The file's "using Boo.Lang.Builtins" needs the namespace to hold a type; nothing in it is called.
-namespace Boo.Lang.Builtins {
-	internal static class Builtins { }
-}
