@@ -258,7 +258,7 @@ public class HealthReadout : UnityEngine.MonoBehaviour {
 		this.healthText = ((UnityEngine.UI.Text)(this.gameObject.GetComponent(typeof(UnityEngine.UI.Text))));
 	}
 	public virtual void Update() {
-		this.healthText.text = RuntimeServices.op_Addition("Health: ", (object)HealthReadout.health);
+		this.healthText.text = "Health: " + HealthReadout.health;
 	}
 	public virtual void Main() {
 	}
@@ -502,7 +502,7 @@ public class ScoreManager : UnityEngine.MonoBehaviour {
 		this.scoreText = ((UnityEngine.UI.Text)(this.gameObject.GetComponent(typeof(UnityEngine.UI.Text))));
 	}
 	public virtual void Update() {
-		this.scoreText.text = RuntimeServices.op_Addition("Score: ", ScoreManager.score.ToString("00000000"));
+		this.scoreText.text = "Score: " + ScoreManager.score.ToString("00000000");
 	}
 	public virtual void Main() {
 	}

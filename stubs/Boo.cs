@@ -10,8 +10,5 @@ namespace Boo.Lang.Runtime {
 		public static bool ToBool(object value) {
 			return value is bool b ? b : value != null;
 		}
-		public static string op_Addition(string lhs, object rhs) {
-			return lhs + rhs;
-		}
 	}
 }
