@@ -298,8 +298,8 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 		this.vThrusterTransform = ((UnityEngine.Transform)(((UnityEngine.Component)(this.vThruster)).gameObject.GetComponent(typeof(UnityEngine.Transform))));
 		this.hThrusterRenderer = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(this.hThruster)).gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.vThrusterRenderer = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(this.vThruster)).gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
-		((UnityEngine.Renderer)(this.hThrusterRenderer)).enabled = false;
-		((UnityEngine.Renderer)(this.vThrusterRenderer)).enabled = false;
+		this.hThrusterRenderer.enabled = false;
+		this.vThrusterRenderer.enabled = false;
 		this.shutOff = ((UnityEngine.Component)(this.transform)).transform.FindChild("Ship Off");
 		this.shutOffRenderer = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(this.shutOff)).gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.shipControls = true;
@@ -323,7 +323,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 				this.hThrusterTransform.position = tmp0;
 			}
 			this.hThrusterRenderer.flipX = true;
-			((UnityEngine.Renderer)(this.hThrusterRenderer)).enabled = true;
+			this.hThrusterRenderer.enabled = true;
 		}
 		else {
 			if ((UnityEngine.Input.GetAxis("Horizontal") < 0)) {
@@ -336,11 +336,11 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 					this.hThrusterTransform.position = tmp0;
 				}
 				this.hThrusterRenderer.flipX = false;
-				((UnityEngine.Renderer)(this.hThrusterRenderer)).enabled = true;
+				this.hThrusterRenderer.enabled = true;
 			}
 			else {
 				if ((UnityEngine.Input.GetAxis("Horizontal") == 0)) {
-					((UnityEngine.Renderer)(this.hThrusterRenderer)).enabled = false;
+					this.hThrusterRenderer.enabled = false;
 				}
 			}
 		}
@@ -354,7 +354,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 				this.vThrusterTransform.position = tmp0;
 			}
 			this.vThrusterRenderer.flipY = true;
-			((UnityEngine.Renderer)(this.vThrusterRenderer)).enabled = true;
+			this.vThrusterRenderer.enabled = true;
 		}
 		else {
 			if ((UnityEngine.Input.GetAxis("Vertical") < 0)) {
@@ -367,22 +367,22 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 					this.vThrusterTransform.position = tmp0;
 				}
 				this.vThrusterRenderer.flipY = false;
-				((UnityEngine.Renderer)(this.vThrusterRenderer)).enabled = true;
+				this.vThrusterRenderer.enabled = true;
 			}
 			else {
 				if ((UnityEngine.Input.GetAxis("Vertical") == 0)) {
-					((UnityEngine.Renderer)(this.vThrusterRenderer)).enabled = false;
+					this.vThrusterRenderer.enabled = false;
 				}
 			}
 		}
 	}
 	public virtual void disableShip() {
 		this.shipControls = false;
-		((UnityEngine.Renderer)(this.vThrusterRenderer)).enabled = false;
-		((UnityEngine.Renderer)(this.hThrusterRenderer)).enabled = false;
-		((UnityEngine.Renderer)(this.shutOffRenderer)).enabled = true;
+		this.vThrusterRenderer.enabled = false;
+		this.hThrusterRenderer.enabled = false;
+		this.shutOffRenderer.enabled = true;
 		this.off = true;
-		((UnityEngine.Renderer)(this.explosion)).enabled = true;
+		this.explosion.enabled = true;
 	}
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D collision) {
 		if ((collision.collider).tag == "Bullet") {
@@ -518,9 +518,9 @@ public class ScrollBackground : UnityEngine.MonoBehaviour {
 		this.mrenderer = ((UnityEngine.MeshRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.MeshRenderer))));
 	}
 	public virtual void Update() {
-		this.offset = ((UnityEngine.Renderer)(this.mrenderer)).material.mainTextureOffset;
+		this.offset = this.mrenderer.material.mainTextureOffset;
 		this.offset.x = (this.offset.x + 0.01f);
-		((UnityEngine.Renderer)(this.mrenderer)).material.mainTextureOffset = this.offset;
+		this.mrenderer.material.mainTextureOffset = this.offset;
 	}
 	public virtual void Main() {
 	}
