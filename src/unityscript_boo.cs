@@ -73,7 +73,7 @@ public class EnemyOneManager : UnityEngine.MonoBehaviour {
 		this.parentTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
 		this.EnemyBullet = ((UnityEngine.GameObject)(UnityEngine.Resources.Load("EnemyBullet", typeof(UnityEngine.GameObject))));
 		this.parentRenderer = ((UnityEngine.SpriteRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
-		this.explosion = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(((UnityEngine.Component)(this.transform)).transform.FindChild("Explosion"))).GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.explosion = ((UnityEngine.SpriteRenderer)(this.transform.FindChild("Explosion").GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.exploded = false;
 		this.cnt = 0;
 	}
@@ -147,7 +147,7 @@ public class EnemyThreeManager : UnityEngine.MonoBehaviour {
 		this.parentTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
 		this.EnemyBullet = ((UnityEngine.GameObject)(UnityEngine.Resources.Load("HeavyEnemyBullet", typeof(UnityEngine.GameObject))));
 		this.parentRenderer = ((UnityEngine.SpriteRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
-		this.explosion = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(((UnityEngine.Component)(this.transform)).transform.FindChild("Explosion"))).GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.explosion = ((UnityEngine.SpriteRenderer)(this.transform.FindChild("Explosion").GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.exploded = false;
 		this.cnt = 0;
 	}
@@ -217,7 +217,7 @@ public class EnemyTwoManager : UnityEngine.MonoBehaviour {
 		this.hp = 1;
 		this.parentTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
 		this.parentRenderer = ((UnityEngine.SpriteRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
-		this.explosion = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(((UnityEngine.Component)(this.transform)).transform.FindChild("Explosion"))).GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.explosion = ((UnityEngine.SpriteRenderer)(this.transform.FindChild("Explosion").GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.exploded = false;
 		this.cnt = 0;
 	}
@@ -292,20 +292,20 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 	public virtual void Start() {
 		this.shipTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
 		this.bulletPrefab = ((UnityEngine.GameObject)(UnityEngine.Resources.Load("Bullet", typeof(UnityEngine.GameObject))));
-		this.hThruster = ((UnityEngine.Component)(this.transform)).transform.FindChild("Horizonal Thruster");
-		this.vThruster = ((UnityEngine.Component)(this.transform)).transform.FindChild("Vertical Thruster");
-		this.hThrusterTransform = ((UnityEngine.Transform)(((UnityEngine.Component)(this.hThruster)).gameObject.GetComponent(typeof(UnityEngine.Transform))));
-		this.vThrusterTransform = ((UnityEngine.Transform)(((UnityEngine.Component)(this.vThruster)).gameObject.GetComponent(typeof(UnityEngine.Transform))));
-		this.hThrusterRenderer = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(this.hThruster)).gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
-		this.vThrusterRenderer = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(this.vThruster)).gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.hThruster = this.transform.FindChild("Horizonal Thruster");
+		this.vThruster = this.transform.FindChild("Vertical Thruster");
+		this.hThrusterTransform = ((UnityEngine.Transform)(this.hThruster.gameObject.GetComponent(typeof(UnityEngine.Transform))));
+		this.vThrusterTransform = ((UnityEngine.Transform)(this.vThruster.gameObject.GetComponent(typeof(UnityEngine.Transform))));
+		this.hThrusterRenderer = ((UnityEngine.SpriteRenderer)(this.hThruster.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.vThrusterRenderer = ((UnityEngine.SpriteRenderer)(this.vThruster.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.hThrusterRenderer.enabled = false;
 		this.vThrusterRenderer.enabled = false;
-		this.shutOff = ((UnityEngine.Component)(this.transform)).transform.FindChild("Ship Off");
-		this.shutOffRenderer = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(this.shutOff)).gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.shutOff = this.transform.FindChild("Ship Off");
+		this.shutOffRenderer = ((UnityEngine.SpriteRenderer)(this.shutOff.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.shipControls = true;
 		this.hp = 0;
 		UnityEngine.Debug.Log(this.hp);
-		this.explosion = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)(((UnityEngine.Component)(this.transform)).transform.FindChild("Explosion"))).GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.explosion = ((UnityEngine.SpriteRenderer)(this.transform.FindChild("Explosion").GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.off = false;
 		this.cnt = 0;
 		this.parentRenderer = ((UnityEngine.SpriteRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
