@@ -8,7 +8,7 @@ public class AsteroidManager : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Start() {
 		this.parentTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
-		this.parentTransform.Rotate(new UnityEngine.Vector3(((float)(0)), ((float)(0)), UnityEngine.Random.value * 180));
+		this.parentTransform.Rotate(new UnityEngine.Vector3(0, 0, UnityEngine.Random.value * 180));
 	}
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D collision) {
 		UnityEngine.Object.Destroy(this.gameObject);
@@ -22,7 +22,7 @@ public class AsteroidManager : UnityEngine.MonoBehaviour {
 		this.parentTransform.position = tmp0;
 	}
 	public virtual void Update() {
-		this.parentTransform.Rotate(new UnityEngine.Vector3(((float)(0)), ((float)(0)), ((float)(9))) * UnityEngine.Time.deltaTime);
+		this.parentTransform.Rotate(new UnityEngine.Vector3(0, 0, 9) * UnityEngine.Time.deltaTime);
 	}
 	public virtual void Main() {
 	}
@@ -91,7 +91,7 @@ public class EnemyOneManager : UnityEngine.MonoBehaviour {
 		if (!(t0 is UnityEngine.Object)) {
 			t0 = RuntimeServices.Coerce(t0, typeof(UnityEngine.Object));
 		}
-		UnityEngine.Object.Instantiate(((UnityEngine.Object)(t0)), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, ((float)(-2))), UnityEngine.Quaternion.identity);
+		UnityEngine.Object.Instantiate(((UnityEngine.Object)(t0)), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, -2), UnityEngine.Quaternion.identity);
 	}
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D collision) {
 		if ((collision.collider).tag == "Bullet") {
@@ -165,7 +165,7 @@ public class EnemyThreeManager : UnityEngine.MonoBehaviour {
 		if (!(t0 is UnityEngine.Object)) {
 			t0 = RuntimeServices.Coerce(t0, typeof(UnityEngine.Object));
 		}
-		UnityEngine.Object.Instantiate(((UnityEngine.Object)(t0)), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, ((float)(-2))), UnityEngine.Quaternion.identity);
+		UnityEngine.Object.Instantiate(((UnityEngine.Object)(t0)), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, -2), UnityEngine.Quaternion.identity);
 	}
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D collision) {
 		if ((collision.collider).tag == "Bullet") {
@@ -427,7 +427,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 				this.shipTransform.position = tmp2;
 			}
 			if (((UnityEngine.Input.GetButton("Fire")) && (this.cooldown < 0)) && (this.bulletCount < 50)) {
-				this.bullets.push(UnityEngine.Object.Instantiate(((UnityEngine.Object)(RuntimeServices.Coerce(this.bulletPrefab, typeof(UnityEngine.Object)))), new UnityEngine.Vector3((this.shipTransform.position.x + 1.25f), this.shipTransform.position.y, ((float)(-2))), UnityEngine.Quaternion.identity));
+				this.bullets.push(UnityEngine.Object.Instantiate(((UnityEngine.Object)(RuntimeServices.Coerce(this.bulletPrefab, typeof(UnityEngine.Object)))), new UnityEngine.Vector3((this.shipTransform.position.x + 1.25f), this.shipTransform.position.y, -2), UnityEngine.Quaternion.identity));
 				this.cooldown = 10;
 				this.bulletCount++;
 				this.reloadTimer = 0;
@@ -443,7 +443,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 		if (this.shipTransform.position.x <= -15.5f) {
 			var x = this.shipTransform.position;
 			var x_local = x.x;
-			x_local = ((float)(-15.5f));
+			x_local = -15.5f;
 			x.x = x_local;
 			var tmp1 = x;
 			this.shipTransform.position = tmp1;
@@ -452,7 +452,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 			if (this.shipTransform.position.x >= 15.5f) {
 				var x = this.shipTransform.position;
 				var x_local = x.x;
-				x_local = ((float)(15.5f));
+				x_local = 15.5f;
 				x.x = x_local;
 				var tmp2 = x;
 				this.shipTransform.position = tmp2;
@@ -461,7 +461,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 		if (this.shipTransform.position.y >= 7.5f) {
 			var x = this.shipTransform.position;
 			var x_local = x.y;
-			x_local = ((float)(7.5f));
+			x_local = 7.5f;
 			x.y = x_local;
 			var tmp1 = x;
 			this.shipTransform.position = tmp1;
@@ -470,7 +470,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 			if (this.shipTransform.position.y <= -7.5f) {
 				var x = this.shipTransform.position;
 				var x_local = x.y;
-				x_local = ((float)(-7.5f));
+				x_local = -7.5f;
 				x.y = x_local;
 				var tmp2 = x;
 				this.shipTransform.position = tmp2;
@@ -545,7 +545,7 @@ public class SpawnManager : UnityEngine.MonoBehaviour {
 		this.cooldown--;
 		if ((UnityEngine.Mathf.Floor(UnityEngine.Random.value * 100) < 2) && (this.cooldown <= 0)) {
 			var rand = UnityEngine.Mathf.Floor(UnityEngine.Random.value * 4);
-			UnityEngine.Object.Instantiate(((UnityEngine.Object)(RuntimeServices.Coerce(this.objects[((int)(rand))], typeof(UnityEngine.Object)))), new UnityEngine.Vector3(this.parentTransform.position.x, this.parentTransform.position.y, ((float)(2))), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(((UnityEngine.Object)(RuntimeServices.Coerce(this.objects[((int)(rand))], typeof(UnityEngine.Object)))), new UnityEngine.Vector3(this.parentTransform.position.x, this.parentTransform.position.y, 2), UnityEngine.Quaternion.identity);
 			this.cooldown = 30;
 		}
 		var y = this.parentTransform.position;
