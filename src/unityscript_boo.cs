@@ -87,11 +87,7 @@ public class EnemyOneManager : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void Fire() {
-		object t0 = this.EnemyBullet;
-		if (!(t0 is UnityEngine.Object)) {
-			t0 = RuntimeServices.Coerce(t0, typeof(UnityEngine.Object));
-		}
-		UnityEngine.Object.Instantiate(((UnityEngine.Object)(t0)), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, -2), UnityEngine.Quaternion.identity);
+		UnityEngine.Object.Instantiate(((UnityEngine.Object)(RuntimeServices.Coerce(this.EnemyBullet, typeof(UnityEngine.Object)))), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, -2), UnityEngine.Quaternion.identity);
 	}
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D collision) {
 		if ((collision.collider).tag == "Bullet") {
@@ -161,11 +157,7 @@ public class EnemyThreeManager : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void Fire() {
-		object t0 = this.EnemyBullet;
-		if (!(t0 is UnityEngine.Object)) {
-			t0 = RuntimeServices.Coerce(t0, typeof(UnityEngine.Object));
-		}
-		UnityEngine.Object.Instantiate(((UnityEngine.Object)(t0)), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, -2), UnityEngine.Quaternion.identity);
+		UnityEngine.Object.Instantiate(((UnityEngine.Object)(RuntimeServices.Coerce(this.EnemyBullet, typeof(UnityEngine.Object)))), new UnityEngine.Vector3((this.parentTransform.position.x - 1), this.parentTransform.position.y, -2), UnityEngine.Quaternion.identity);
 	}
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D collision) {
 		if ((collision.collider).tag == "Bullet") {
