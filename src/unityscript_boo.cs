@@ -71,7 +71,7 @@ public class EnemyOneManager : UnityEngine.MonoBehaviour {
 		this.hp = 3;
 		this.cooldown = 0;
 		this.parentTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
-		this.EnemyBullet = ((UnityEngine.GameObject)(UnityEngine.Resources.Load("EnemyBullet", typeof(UnityEngine.GameObject))));
+		this.EnemyBullet = UnityEngine.Resources.Load("EnemyBullet", typeof(UnityEngine.GameObject));
 		this.parentRenderer = ((UnityEngine.SpriteRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.explosion = ((UnityEngine.SpriteRenderer)(this.transform.FindChild("Explosion").GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.exploded = false;
@@ -141,7 +141,7 @@ public class EnemyThreeManager : UnityEngine.MonoBehaviour {
 		this.hp = 5;
 		this.cooldown = 0;
 		this.parentTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
-		this.EnemyBullet = ((UnityEngine.GameObject)(UnityEngine.Resources.Load("HeavyEnemyBullet", typeof(UnityEngine.GameObject))));
+		this.EnemyBullet = UnityEngine.Resources.Load("HeavyEnemyBullet", typeof(UnityEngine.GameObject));
 		this.parentRenderer = ((UnityEngine.SpriteRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.explosion = ((UnityEngine.SpriteRenderer)(this.transform.FindChild("Explosion").GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		this.exploded = false;
@@ -283,7 +283,7 @@ public class MainShipControls : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Start() {
 		this.shipTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
-		this.bulletPrefab = ((UnityEngine.GameObject)(UnityEngine.Resources.Load("Bullet", typeof(UnityEngine.GameObject))));
+		this.bulletPrefab = UnityEngine.Resources.Load("Bullet", typeof(UnityEngine.GameObject));
 		this.hThruster = this.transform.FindChild("Horizonal Thruster");
 		this.vThruster = this.transform.FindChild("Vertical Thruster");
 		this.hThrusterTransform = ((UnityEngine.Transform)(this.hThruster.gameObject.GetComponent(typeof(UnityEngine.Transform))));
@@ -527,10 +527,10 @@ public class SpawnManager : UnityEngine.MonoBehaviour {
 		this.objects = new UnityScript.Lang.Array();
 	}
 	public virtual void Start() {
-		this.objects.push(((UnityEngine.GameObject)(UnityEngine.Resources.Load("EnemyOne", typeof(UnityEngine.GameObject)))));
-		this.objects.push(((UnityEngine.GameObject)(UnityEngine.Resources.Load("EnemyTwo", typeof(UnityEngine.GameObject)))));
-		this.objects.push(((UnityEngine.GameObject)(UnityEngine.Resources.Load("EnemyThree", typeof(UnityEngine.GameObject)))));
-		this.objects.push(((UnityEngine.GameObject)(UnityEngine.Resources.Load("Asteroid", typeof(UnityEngine.GameObject)))));
+		this.objects.push(UnityEngine.Resources.Load("EnemyOne", typeof(UnityEngine.GameObject)));
+		this.objects.push(UnityEngine.Resources.Load("EnemyTwo", typeof(UnityEngine.GameObject)));
+		this.objects.push(UnityEngine.Resources.Load("EnemyThree", typeof(UnityEngine.GameObject)));
+		this.objects.push(UnityEngine.Resources.Load("Asteroid", typeof(UnityEngine.GameObject)));
 		this.parentTransform = ((UnityEngine.Transform)(this.gameObject.GetComponent(typeof(UnityEngine.Transform))));
 	}
 	public virtual void FixedUpdate() {
